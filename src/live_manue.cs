@@ -235,11 +235,13 @@ public class live_manue : MonoBehaviour
 		{
 			IsSound = false;
 			GetComponent<AudioSource>().mute = true;
+			main_menu.soundbool = false;
 		}
 		if (!IsSound && GUI.Button(soundpos, string.Empty, soundoff))
 		{
 			IsSound = true;
 			GetComponent<AudioSource>().mute = false;
+			main_menu.soundbool = true;
 		}
 	}
 

@@ -18,6 +18,7 @@ public class triceratops : MonoBehaviour
 	public float delay = 0;
 	public float adelay = 0;
 	public virtual void  Start (){
+		DistBull = 100;
 		if((!gui_script.stopescene))
 		{
 			InvokeRepeating("devalue",0.0f,0.02f);
