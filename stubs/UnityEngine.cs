@@ -401,7 +401,10 @@ namespace UnityEngine
 				script.started = true;
 				Send(script, "Start");
 			}
-			scripts.Where(s => s.enabled).ToList().ForEach(s => Send(s, "Update"));
+			foreach (var script in scripts.Where(s => s.enabled))
+			{
+				Send(script, "Update");
+			}
 			foreach (var call in calls.Where(c => c.due <= Time.time).ToList())
 			{
 				if (!calls.Remove(call) || !call.owner)
@@ -421,7 +424,10 @@ namespace UnityEngine
 				Send(call.owner, call.method);
 			}
 			drawn.Clear();
-			scripts.Where(s => s.enabled).ToList().ForEach(s => Send(s, "OnGUI"));
+			foreach (var script in scripts.Where(s => s.enabled))
+			{
+				Send(script, "OnGUI");
+			}
 			foreach (var (obj, due) in doomed.Where(d => d.due <= Time.time).ToList())
 			{
 				doomed.Remove((obj, due));
