@@ -75,6 +75,7 @@ public class carnotaurus : MonoBehaviour {
 			if (count==10)
 			{
 				dead=false;
+				Active=true;
 				gui_script.currentscore++;
 				CancelInvoke("Attack");
 				CancelInvoke("Running");
@@ -127,7 +128,7 @@ public class carnotaurus : MonoBehaviour {
     public virtual void  Attack (){
 		if (!gui_script.stopescene){
 			bullet = GameObject.FindGameObjectWithTag("Bullet");
-	       if (Distanc < 30){
+	       if (Distanc < 30 && count < 10){
 				Invoke("animat",0);
 			    // The zero-delay animat scheduled above is cancelled in this same call, so run
 			    // doesn't replace bite.

@@ -105,6 +105,7 @@ public class dianasor_script : MonoBehaviour
 				break;
 			case 5:
 				dead = false;
+				Active = true;
 				gui_script.currentscore++;
 				CancelInvoke("Attack");
 				CancelInvoke("Running");
@@ -126,7 +127,10 @@ public class dianasor_script : MonoBehaviour
 			print(RuntimeServices.op_Addition(" IN FUNCTION WTP", dead));
 			transform.LookAt(Target);
 			GetComponent<Animation>().Play("fly", PlayMode.StopAll);
-			InvokeRepeating("Running", 0, 0.03f);
+			if (!IsInvoking("Running"))
+			{
+				InvokeRepeating("Running", 0, 0.03f);
+			}
 		}
 	}
 
@@ -168,9 +172,9 @@ public class dianasor_script : MonoBehaviour
 		if (!gui_script.stopescene)
 		{
 			bullet = GameObject.FindGameObjectWithTag("Bullet");
-			// Distanc is a whole-number distance. Under 60 the fly animation plays; under 40 the
-			// creature strikes, plays the sound and stops moving.
-			if (Distanc < 60)
+			// Distanc is a whole-number distance. Until the fifth hit, under 60 the fly animation
+			// plays; under 40 the creature strikes, plays the sound and stops moving.
+			if (Distanc < 60 && count < 5)
 			{
 				Invoke("animat", 0);
 				if (Distanc < 40)

@@ -83,6 +83,7 @@ public class stegosaurus : MonoBehaviour
 					if(count==10)
 					{
 						dead = false;
+						Active = true;
 						gui_script.currentscore ++;
 						CancelInvoke("Attack");
 						CancelInvoke("Running");
@@ -138,9 +139,9 @@ public class stegosaurus : MonoBehaviour
 		if((!gui_script.stopescene))
 		{
 			bullet = GameObject.FindGameObjectWithTag("Bullet");
-			// Under 30 the run clip is queued. Under 25 the swing plays instead, the queued run is
-			// cancelled, and movement stops.
-			if((Distanc < 30))
+			// Until the tenth hit, under 30 the run clip is queued. Under 25 the swing plays instead,
+			// the queued run is cancelled, and movement stops.
+			if(((Distanc < 30) && (count < 10)))
 			{
 				Invoke("animat",0);
 				if((Distanc < 25))

@@ -74,6 +74,7 @@ public class triceratops : MonoBehaviour
 					if(count==10)
 					{
 						dead = false;
+						Active = true;
 						gui_script.currentscore ++;
 						CancelInvoke("Attack");
 						CancelInvoke("Running");
@@ -131,9 +132,10 @@ public class triceratops : MonoBehaviour
 		if((!gui_script.stopescene))
 		{
 			bullet = GameObject.FindGameObjectWithTag("Bullet");
-			// Under 30 the run clip is queued. Under 25 the attack plays instead, the queued run
-			// is cancelled so it cannot override the attack, and movement stops.
-			if((Distanc < 30))
+			// Until the tenth hit, under 30 the run clip is queued. Under 25 the attack plays
+			// instead, the queued run is cancelled so it cannot override the attack, and movement
+			// stops.
+			if(((Distanc < 30) && (count < 10)))
 			{
 				Invoke("animat",0);
 				if((Distanc < 25))

@@ -96,6 +96,8 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) => Driver.calls.RemoveAll(c => c.owner == this && c.method == methodName);
 
+		public bool IsInvoking(string methodName) => Driver.calls.Exists(c => c.owner == this && c.method == methodName);
+
 		/// <summary>Runs the routine up to its first yield now, and the rest in the frame loop once
 		/// each wait is over.</summary>
 		public void StartCoroutine(IEnumerator routine)

@@ -14,8 +14,9 @@ public class HuntTests : EngineTest
 
 	private int Distance(Component dinosaur) => (int)Vector3.Distance(player.position, dinosaur.transform.position);
 
-	/// <summary>Bites in range, chases once hit, and dies at its kill count, gone some seconds later.</summary>
-	private void Hunt<T>(string attack, int kills, int secondsToGo) where T : MonoBehaviour, new()
+	/// <summary>Bites in range, chases once hit (closing at least the given units in 3 s), and dies
+	/// at its kill count, biting no more and gone some seconds later.</summary>
+	private void Hunt<T>(string attack, int kills, int secondsToGo, int closes = 10) where T : MonoBehaviour, new()
 	{
 		var dinosaur = Program.Dinosaur<T>(player, new Vector3(0, 0, 20));
 		var animation = dinosaur.GetComponent<Animation>();
@@ -31,7 +32,7 @@ public class HuntTests : EngineTest
 		player.position = new Vector3(0, 0, -60);
 		Program.Shoot(dinosaur);
 		Frames(24);
-		Assert.True(Distance(dinosaur) < 70);
+		Assert.True(Distance(dinosaur) < 80 - closes);
 		for (var hit = 2; hit < kills; hit++)
 		{
 			Program.Shoot(dinosaur);
@@ -40,7 +41,10 @@ public class HuntTests : EngineTest
 		Program.Shoot(dinosaur);
 		Assert.Equal(1, gui_script.currentscore);
 		Assert.True(animation.IsPlaying("die"));
+		player.position = dinosaur.transform.position;
+		var health = gui_script.HEALTH;
 		Frames(secondsToGo * 8 - 1);
+		Assert.Equal(health, gui_script.HEALTH);
 		Assert.True(dinosaur.gameObject);
 		Frames(1);
 		Assert.False(dinosaur.gameObject);
@@ -53,7 +57,23 @@ public class HuntTests : EngineTest
 	public void CarnotaurusBitesChasesAndDiesAtTheTenthHit() => Hunt<carnotaurus>("bite", 10, 4);
 
 	[Fact]
-	public void DianasorScriptStrikesChasesAndDiesAtTheFifthHit() => Hunt<dianasor_script>("swing1", 5, 3);
+	public void DianasorScriptStrikesChasesAndDiesAtTheFifthHit() => Hunt<dianasor_script>("swing1", 5, 3, 1);
+
+	[Fact]
+	public void DianasorScriptFliesAtASteadyPace()
+	{
+		var dianasor = Program.Dinosaur<dianasor_script>(player, new Vector3(0, 0, 200));
+		float Second()
+		{
+			var before = dianasor.transform.position.z;
+			Frames(8);
+			return before - dianasor.transform.position.z;
+		}
+		Second();
+		var pace = Second();
+		Second();
+		Assert.Equal(pace, Second(), 3);
+	}
 
 	[Fact]
 	public void StegosaurusSwingsChasesAndDiesAtTheTenthHit() => Hunt<stegosaurus>("swing", 10, 4);
