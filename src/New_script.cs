@@ -93,7 +93,7 @@ public class spinosaurus : MonoBehaviour
 		{
 			Distanc = (int)Vector3.Distance(Target.position,transform.position);
 			Attack();
-			if(((bool)bullet))
+			if((bullet))
 			{
 				Active = true;
 				DistBull = (int)Vector3.Distance(bullet.transform.position,transform.position);
@@ -250,8 +250,7 @@ public class spinosaurus : MonoBehaviour
 	/// gui_script.kill is true, it is stopped right after starting.
 	/// </summary>
 	public virtual void  audioplay (){
-		bool t = true;
-		if(((!gui_script.stopescene)&&(main_menu.soundbool==t)))
+		if(((!gui_script.stopescene)&&(main_menu.soundbool)))
 		{
 			if((adelay == 0))
 			{

@@ -167,9 +167,8 @@ public class carnotaurus : MonoBehaviour {
 		}
     }
     public virtual void  audioplay (){
-		var condition= true;
 		if (!gui_script.stopescene)
-		if(main_menu.soundbool==condition){
+		if(main_menu.soundbool){
 			// Same gate as Dam, limiting the bite sound to once per second.
 			if (adelay == 0)adelay = Time.time;
 			if(!(adelay + 1 <= Time.time))return;

@@ -1,7 +1,6 @@
 using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// dead stays true while the creature is active; only the fifth hit clears it.
@@ -58,17 +57,14 @@ public class dianasor_script : MonoBehaviour
 		{
 			print(RuntimeServices.op_Addition("IN DEad", dead));
 			transform.LookAt(Target);
-			float x = Target.position.x;
-			float y = Target.position.y;
-			Vector3 position = Target.position;
-			new Vector3(x, y, position.z + 15);
+			new Vector3(Target.position.x, Target.position.y, Target.position.z + 15);
 			Invoke("Walk_To_Player", 0.2f);
 		}
 		if (!gui_script.stopescene)
 		{
 			Distanc = (int)Vector3.Distance(Target.position, transform.position);
 			Attack();
-			if ((bool)bullet)
+			if (bullet)
 			{
 				DistBull = (int)Vector3.Distance(bullet.transform.position, transform.position);
 			}
@@ -235,8 +231,7 @@ public class dianasor_script : MonoBehaviour
 
 	public virtual void audioplay()
 	{
-		bool flag = true;
-		if (!gui_script.stopescene && main_menu.soundbool == flag)
+		if (!gui_script.stopescene && main_menu.soundbool)
 		{
 			if (adelay == 0)
 			{

@@ -272,7 +272,7 @@ public class live_manue : MonoBehaviour
 	public virtual int GetHeight(float value)
 	{
 		float num = value * 100 / 480;
-		return UnityBuiltins.parseInt((float)Screen.height * num / 100);
+		return UnityBuiltins.parseInt(Screen.height * num / 100);
 	}
 
 	/// <summary>
@@ -282,18 +282,17 @@ public class live_manue : MonoBehaviour
 	public virtual int GetWidth(float value)
 	{
 		float num = value * 100 / 800;
-		return UnityBuiltins.parseInt((float)Screen.width * num / 100);
+		return UnityBuiltins.parseInt(Screen.width * num / 100);
 	}
 
 	public virtual void MapMenu()
 	{
-		bool flag = true;
 		GUI.DrawTexture(levelFramePos, levelFrame);
 		if (GUI.Button(backPos1, string.Empty, backStyle1))
 		{
 			// Back on the second page returns to the first; on the first page it closes the
 			// picker.
-			if (OnNext == flag)
+			if (OnNext)
 			{
 				OnNext = false;
 			}
@@ -321,7 +320,7 @@ public class live_manue : MonoBehaviour
 			createLevelItem(6, GetWidth(340), GetHeight(260), GetWidth(90), GetHeight(70), level5Texture);
 			createLevelItem(7, GetWidth(510), GetHeight(260), GetWidth(90), GetHeight(70), level6Texture);
 		}
-		else if (OnNext == flag)
+		else if (OnNext)
 		{
 			createLevelItem(8, GetWidth(180), GetHeight(160), GetWidth(90), GetHeight(70), level7Texture);
 			createLevelItem(9, GetWidth(340), GetHeight(160), GetWidth(90), GetHeight(70), level8Texture);

@@ -35,7 +35,7 @@ public class triceratops : MonoBehaviour
 		{
 			Distanc = (int)Vector3.Distance(Target.position,transform.position);
 			Attack();
-			if(((bool)bullet))
+			if((bullet))
 			{
 				DistBull = (int)Vector3.Distance(bullet.transform.position,transform.position);
 			}
@@ -197,8 +197,7 @@ public class triceratops : MonoBehaviour
 }
 
 	public virtual void  audioplay (){
-		bool t = true;
-		if(((!gui_script.stopescene)&&(main_menu.soundbool==t)))
+		if(((!gui_script.stopescene)&&(main_menu.soundbool)))
 		{
 			if((adelay == 0))
 			{
