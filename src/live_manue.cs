@@ -271,8 +271,8 @@ public class live_manue : MonoBehaviour
 	/// </summary>
 	public virtual int GetHeight(float value)
 	{
-		float num = value * 100 / 480;
-		return UnityBuiltins.parseInt(Screen.height * num / 100);
+		float percent = value * 100 / 480;
+		return UnityBuiltins.parseInt(Screen.height * percent / 100);
 	}
 
 	/// <summary>
@@ -281,8 +281,8 @@ public class live_manue : MonoBehaviour
 	/// </summary>
 	public virtual int GetWidth(float value)
 	{
-		float num = value * 100 / 800;
-		return UnityBuiltins.parseInt(Screen.width * num / 100);
+		float percent = value * 100 / 800;
+		return UnityBuiltins.parseInt(Screen.width * percent / 100);
 	}
 
 	public virtual void MapMenu()
@@ -336,24 +336,24 @@ public class live_manue : MonoBehaviour
 		// This key is rewritten for every item drawn, so on a click it holds this item's level.
 		// After the pass it holds the last item drawn.
 		PlayerPrefs.SetInt("levelTOload", level);
-		bool flag = default(bool);
+		bool locked;
 		// A missing key reads as 0, so any level never marked with 1 counts as locked.
 		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("LockedLevel", level)) == 0)
 		{
-			flag = true;
+			locked = true;
 		}
 		else
 		{
-			flag = false;
+			locked = false;
 		}
 		Rect rect = new Rect(x, y, w, h);
 		// A locked level still draws its button but ignores the click.
-		if (GUI.Button(rect, string.Empty, lvltextur) && !flag)
+		if (GUI.Button(rect, string.Empty, lvltextur) && !locked)
 		{
 			isLoadingLevel = true;
 			Application.LoadLevel(PlayerPrefs.GetInt("levelTOload"));
 		}
-		if (flag)
+		if (locked)
 		{
 			buttonStyle.normal.background = (Texture2D)LevelLockedTexture;
 			// The lock icon sits 70 by 35 layout units from the button's corner.
